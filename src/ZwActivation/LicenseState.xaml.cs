@@ -155,6 +155,7 @@ namespace ZwActivation
                 //单机授权
                 ActivationNavigationFrame returnFrame = new ActivationNavigationFrame((int)ZwFrameType.Return);
                 returnFrame.Owner = this;
+                g_oReturnPageObj = returnFrame.Content;
                 returnFrame.ShowDialog();
             }
             else if (g_nAuthedType == (int)ZwAuthType.DongleAuth)
@@ -176,6 +177,7 @@ namespace ZwActivation
         {
 			ActivationNavigationFrame repairFrame = new ActivationNavigationFrame((int)ZwFrameType.Repair);
 			repairFrame.Owner = this;
+			g_oRepairPageObj = repairFrame.Content;
 			repairFrame.ShowDialog();
         }
 
@@ -482,9 +484,11 @@ namespace ZwActivation
 					}
 					break;
 
+                case MsgType.IDLM_SHORT_RETURNREQUEST:
+                case MsgType.ID_LockAndSaveAuth:
                 case MsgType.PageToWpf_TryOfflineComplete:
 					{
-						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_TryOfflineComplete);
+						wrapperObj.SendWPFUIMessage((int)nId);
 					}
 					break;
 
@@ -688,22 +692,27 @@ namespace ZwActivation
 					}
 					break;
 
+                case MsgType.IDLM_RETURNFROMSERVER:
+                case MsgType.IDLM_SAVEREQUEST:
+                case MsgType.ID_Create_RepairRequest:
                 case MsgType.PageToWpf_OfflineActiveFulfillmtId:
 					{
 						string strFulfillmtID = wParam.ToString();
 						wrapperObj.SetFulfillmtID(strFulfillmtID);
-						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_OfflineActiveFulfillmtId);
+						wrapperObj.SendWPFUIMessage((int)nId);
 					}
 					break;
 
+                case MsgType.ID_Load_RepairResponse:
                 case MsgType.PageToWpf_ExitRspPath:
 					{
 						string strFilePath = wParam.ToString();
 						wrapperObj.SetRspFileName(strFilePath);
-						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_ExitRspPath);
+						wrapperObj.SendWPFUIMessage((int)nId);
 					}
 					break;
 
+                case MsgType.ID_Generate_BorrowLicense:
                 case MsgType.PageToWpf_ExitFulfillmtIdAndLicserver:
 					{
 						string strFulfillmtID = wParam.ToString();
@@ -716,14 +725,14 @@ namespace ZwActivation
 						wrapperObj.SetFulfillmtID(strFulfillmtID);
 						wrapperObj.SetLicServerIP(strLicServerIP);
 						wrapperObj.SetLicServerPort(strLicServerPort);
-						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_ExitFulfillmtIdAndLicserver);
+						wrapperObj.SendWPFUIMessage((int)nId);
 					}
 					break;
 
                 case MsgType.PageToWpf_EnquireNetPortAndFlagBack:
 					{
 						object objExitPage = wParam;
-						m_MsgCenter.SendMessage(null, objExitPage, MsgType.WpfToPage_EnquireNetPortAndFlagBack, g_nFulfillmtType, null);
+						m_MsgCenter.SendMessage(null, objExitPage, MsgType.WpfToPage_EnquireNetPortAndFlagBack, g_nFulfillmtType, g_nFlag);
 					}
 					break;
 
@@ -733,11 +742,13 @@ namespace ZwActivation
 					}
 					break;
                     
+                case MsgType.IDLM_SHORT_RETURNCODE:
+                case MsgType.ID_Load_Repair_Short_Code:
                 case MsgType.PageToWpf_TryReonelineShortCodeAndLicserver:
 					{
 						string strShortCode = wParam.ToString();
 						wrapperObj.SetShortCodeResponse(strShortCode);
-						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_TryReonelineShortCodeAndLicserver);
+						wrapperObj.SendWPFUIMessage((int)nId);
 					}
 					break;
 

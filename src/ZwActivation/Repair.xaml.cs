@@ -67,6 +67,7 @@ namespace ZwActivation
             m_MsgCenter.SubscribeMsg(this, MsgType.ID_GetSN_Done);
             m_MsgCenter.SubscribeMsg(this, MsgType.ID_GetLicenseServer_Done);
             m_MsgCenter.SubscribeMsg(this, MsgType.ID_Get_ExpireType_Done);
+            m_MsgCenter.SubscribeMsg(this, MsgType.ID_Generate_Repair_Short_Code);
             
             // These requests ask other handlers to report the page, the serial data and the
             // license server back through the subscribed messages.
@@ -125,7 +126,7 @@ namespace ZwActivation
 
             }
 
-            string str_title = string.Format(ZwActivation.Properties.ZwAuthResources.ID_Return_Title, ZwActivationResource.ProgramVersionSring);
+            string str_title = string.Format(ZwActivation.Properties.ZwAuthResources.ID_Repair_Title, ZwActivationResource.ProgramVersionSring);
             WindowTitle = str_title;
             
             // An OEM title overrides the default title only when it is non-empty; any failure
@@ -366,6 +367,7 @@ namespace ZwActivation
             }
             if (bCheck)
             {
+                m_MsgCenter.SendMessage(null, null, MsgType.ID_Load_Repair_Short_Code, TextBox_InputRspCode.Text.Trim(), null);
             }
         }
 
@@ -492,6 +494,7 @@ namespace ZwActivation
                     }
                     break;
                 case MsgType.ID_Generate_Repair_Short_Code:
+                    TextBox_GenRepairCode.Text = wParam.ToString();
                     break;
                 case MsgType.ID_WizardQuit:
                     // Removes all of this page's subscriptions; the page stays registered with the
