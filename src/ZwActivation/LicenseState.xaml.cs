@@ -155,7 +155,6 @@ namespace ZwActivation
                 //单机授权
                 ActivationNavigationFrame returnFrame = new ActivationNavigationFrame((int)ZwFrameType.Return);
                 returnFrame.Owner = this;
-                g_oReturnPageObj = returnFrame.Content;
                 returnFrame.ShowDialog();
             }
             else if (g_nAuthedType == (int)ZwAuthType.DongleAuth)
@@ -177,7 +176,6 @@ namespace ZwActivation
         {
 			ActivationNavigationFrame repairFrame = new ActivationNavigationFrame((int)ZwFrameType.Repair);
 			repairFrame.Owner = this;
-			g_oRepairPageObj = repairFrame.Content;
 			repairFrame.ShowDialog();
         }
 
@@ -540,6 +538,7 @@ namespace ZwActivation
                 case MsgType.PageToWpf_EnquireNetPort:
 					{
 						object objActivatePage = wParam;
+						g_oRepairPageObj = objActivatePage;	// 只有修复页面在构造时发出此请求
 						m_MsgCenter.SendMessage(null, objActivatePage, MsgType.WpfToPage_NetPort, g_nFulfillmtType, g_nFlag);
 					}
 					break;
@@ -732,6 +731,7 @@ namespace ZwActivation
                 case MsgType.PageToWpf_EnquireNetPortAndFlagBack:
 					{
 						object objExitPage = wParam;
+						g_oReturnPageObj = objExitPage;		// 只有退回页面在构造时发出此请求
 						m_MsgCenter.SendMessage(null, objExitPage, MsgType.WpfToPage_EnquireNetPortAndFlagBack, g_nFulfillmtType, g_nFlag);
 					}
 					break;
