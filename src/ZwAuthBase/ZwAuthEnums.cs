@@ -1,7 +1,7 @@
 namespace ZwAuthBase
 {
     /// <summary>
-    /// 登记优先级；窗口以 0 登记，低于页面
+    /// 登记优先级；窗口（及部分页面）以 0 登记，低于 Normal
     /// </summary>
     public enum MsgPriority
     {
