@@ -50,17 +50,22 @@ namespace ZwManagedWrapper
                 case MsgType.PageToWpf_UsbkeyFulfillmtIdInfo:
                 case MsgType.PageToWpf_RegKeyRegCode:
                 case MsgType.PageToWpf_PAGE4_BACK:
+                case MsgType.PageToWpf_OfflineLicFulfillmtId:
+                case MsgType.PageToWpf_ActiveFrame_Page3:
                     nProcess = (int)ZwResultProcess.AffirmAuth;
                     break;
                 case MsgType.IDLM_RETURNFROMSERVER:
                 case MsgType.PageToWpf_ExitRspPath:
                 case MsgType.PageToWpf_ExitFulfillmtIdAndLicserver:
                 case MsgType.IDLM_SHORT_RETURNCODE:
+                case MsgType.IDLM_SAVEREQUEST:
+                case MsgType.IDLM_SHORT_RETURNREQUEST:
                     nProcess = (int)ZwResultProcess.ReturnLicense;
                     break;
                 case MsgType.ID_Load_RepairResponse:
                 case MsgType.ID_Generate_BorrowLicense:
                 case MsgType.ID_Load_Repair_Short_Code:
+                case MsgType.ID_Create_RepairRequest:
                     nProcess = (int)ZwResultProcess.RepairLicense;
                     break;
                 default:
