@@ -25,13 +25,15 @@ namespace ZwAuthHelpTools
             {
                 try
                 {
-                    ResourceReader rr = new ResourceReader(sFileRes.ToUpper());
-                    m_dicResources.Add(sFileRes.ToUpper(), rr);
-                    // All entries go into one shared table, so a key that another file already
-                    // added makes Add throw. The catch then returns false, but the reader stays
-                    // registered, so a later call for the same file returns true.
-                    foreach (DictionaryEntry d in rr)
-                        m_DicString.Add(d.Key.ToString(), d.Value);
+                    using (ResourceReader rr = new ResourceReader(sFileRes.ToUpper()))
+                    {
+                        // All entries go into one shared table, so a key that another file already
+                        // added makes Add throw. The file is registered only once all its entries
+                        // are in, so the catch returns false and a later call fails again.
+                        foreach (DictionaryEntry d in rr)
+                            m_DicString.Add(d.Key.ToString(), d.Value);
+                        m_dicResources.Add(sFileRes.ToUpper(), rr);
+                    }
                 }
                 catch
                 {
@@ -86,9 +88,15 @@ namespace ZwAuthHelpTools
             if (img is Icon)
                 (img as Icon).Save(ms);
             else if (img is BitmapImage)
-                (img as Bitmap).Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+            {
+                BitmapEncoder be = new PngBitmapEncoder();
+                be.Frames.Add(BitmapFrame.Create(img as BitmapImage));
+                be.Save(ms);
+            }
+            ms.Position = 0;
 
-            BitmapDecoder bd = new IconBitmapDecoder(ms, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+            // The decoder follows what was saved: an icon's frames, or the image's one frame.
+            BitmapDecoder bd = BitmapDecoder.Create(ms, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
 
             foreach (BitmapFrame bf in bd.Frames)
             {

@@ -35,7 +35,7 @@ namespace ZwAuth.Tests
         }
 
         [Fact]
-        public void SameFileTwiceIsReadOnceAndAKeyOfAnotherFileFailsOnce()
+        public void SameFileTwiceIsReadOnceAndAKeyOfAnotherFileFailsEachTime()
         {
             CManagedResource res = new CManagedResource();
             Assert.True(res.AddResourceFile(WriteResources("FIRST.RESOURCES", "7001", "first")));
@@ -43,7 +43,7 @@ namespace ZwAuth.Tests
 
             string strSecond = WriteResources("SECOND.RESOURCES", "7001", "second");
             Assert.False(res.AddResourceFile(strSecond));
-            Assert.True(res.AddResourceFile(strSecond));
+            Assert.False(res.AddResourceFile(strSecond));
             Assert.Equal("first", res.GetResource("7001", EnumResourceType.ER_IMAGE, Size.Empty));
         }
 
