@@ -65,7 +65,7 @@ namespace ZwActivation
             anim.DecelerationRatio = 0.33;
 
             anim.From = 0.0;
-            anim.To = 100.0;
+            anim.To = 1.0;
             LayoutRoot.BeginAnimation(
                 Grid.OpacityProperty, anim);
         }

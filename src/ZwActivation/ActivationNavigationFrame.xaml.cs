@@ -68,14 +68,14 @@ namespace ZwActivation
 
 
             //获得主屏幕的高度  
-                int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+                double screenHeight = SystemParameters.PrimaryScreenHeight;
 
                 //获得主屏幕的宽度  
-                int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+                double screenWidth = SystemParameters.PrimaryScreenWidth;
 
-                // 600 matches the fixed Width and Height in the XAML. For a 1920x1080 primary
-                // screen, Top is 240 and Left is 660. Only the primary screen's pixel bounds are
-                // used.
+                // 600 matches the fixed Width and Height in the XAML. The primary screen's size is
+                // taken in the same device-independent units as Top and Left, so at 100 percent a
+                // 1920x1080 screen gives Top 240 and Left 660, and at 150 percent Top 60 and Left 340.
                 this.Top = (screenHeight - 600) / 2;
                 this.Left = (screenWidth - 600) / 2;
 

@@ -57,7 +57,7 @@ namespace ZwActivation
             animation.AccelerationRatio = 0.33;
             animation.DecelerationRatio = 0.33;
             animation.From = 0;
-            animation.To = 100;
+            animation.To = 1;
 
             LayoutRoot.BeginAnimation(OpacityProperty, animation);
 

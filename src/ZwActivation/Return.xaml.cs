@@ -228,7 +228,7 @@ namespace ZwActivation
             da.AccelerationRatio = .33;
             da.DecelerationRatio = .33;
             da.From= 0.0;
-            da.To = 100.0;
+            da.To = 1.0;
             LayoutRoot.BeginAnimation(UIElement.OpacityProperty, da);
         }
 
