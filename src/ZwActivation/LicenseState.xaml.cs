@@ -260,7 +260,7 @@ namespace ZwActivation
             {
                 ButtonActivate.IsEnabled = false;
                 ButtonReturn.IsEnabled = false;
-                string strServerIP = TextBox_SeverIPDongle.Text.ToString();
+                string strServerIP = TextBox_SeverIPDongle.Text;
                 // Input is "port@host". Without '@', nAtPos is -1, the port is empty and
                 // Substring(0) keeps the whole text as the host. "27000@srv" gives port "27000"
                 // and host "srv".
@@ -637,8 +637,7 @@ namespace ZwActivation
 					{
 						// Only a non-zero key overwrites the exit code, so a later zero cannot
 						// clear an earlier failure code.
-						int key = 0;
-						key = (int)wParam; // 授权键返回值检测。
+						int key = (int)wParam; // 授权键返回值检测。
 						if (key != 0)
 						{
 							g_nExitCode = key;

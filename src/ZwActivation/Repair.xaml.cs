@@ -77,11 +77,11 @@ namespace ZwActivation
 
             // An explicit resource culture takes precedence; the thread culture is consulted only
             // when no resource culture is set.
-            if (Properties.ZwAuthResources.Culture != null && Properties.ZwAuthResources.Culture.Name.ToString().Equals("zh-CN"))
+            if (Properties.ZwAuthResources.Culture != null && Properties.ZwAuthResources.Culture.Name.Equals("zh-CN"))
             {
                 g_bIsChinese = true;
             }
-            else if (Properties.ZwAuthResources.Culture == null && System.Threading.Thread.CurrentThread.CurrentCulture.Name.ToString().Equals("zh-CN"))
+            else if (Properties.ZwAuthResources.Culture == null && System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("zh-CN"))
             {
                 g_bIsChinese = true;
             }
@@ -443,7 +443,7 @@ namespace ZwActivation
                         // The dialog is modal, so the frame is closed only after the user
                         // dismisses the result, and the cancel broadcast follows the close.
                         Message mesDlg = new Message(g_strResult);
-                        mesDlg.Owner = (Window)this.parentWindow;
+                        mesDlg.Owner = this.parentWindow;
                         mesDlg.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                         mesDlg.ShowDialog();
                         this.parentWindow.Close();
@@ -453,7 +453,7 @@ namespace ZwActivation
                     else
                     {
                         Message mesDlg = new Message(g_strResult);
-                        mesDlg.Owner = (Window)this.parentWindow;
+                        mesDlg.Owner = this.parentWindow;
                         mesDlg.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                         mesDlg.ShowDialog();
                     }

@@ -138,11 +138,11 @@ namespace ZwActivation
 
             // An explicit resource culture takes precedence over the thread culture. The thread
             // culture is consulted only when no resource culture is set.
-            if (ZwActivation.Properties.ZwAuthResources.Culture!= null && ZwActivation.Properties.ZwAuthResources.Culture.Name.ToString() == "zh-CN")
+            if (ZwActivation.Properties.ZwAuthResources.Culture!= null && ZwActivation.Properties.ZwAuthResources.Culture.Name == "zh-CN")
             {
                 g_bIsChinese = true;
             }
-            else if (ZwActivation.Properties.ZwAuthResources.Culture == null && Thread.CurrentThread.CurrentCulture.Name.ToString() == "zh-CN")
+            else if (ZwActivation.Properties.ZwAuthResources.Culture == null && Thread.CurrentThread.CurrentCulture.Name == "zh-CN")
             {
                 g_bIsChinese = true;
             }
@@ -485,7 +485,7 @@ namespace ZwActivation
             dlg.Filter = "Response XML File(*.xml)|*.xml||";
 
             bool? result = dlg.ShowDialog();
-            if ((result == true))
+            if (result == true)
             {
                 tb_response.Text = dlg.FileName;
             }
