@@ -227,8 +227,7 @@ namespace ZwActivation
             {
                 ButtonActivate.IsEnabled = false;
                 ButtonReturn.IsEnabled = false;
-                string strServerIP = g_strOldServerIP;
-                wrapperObj.SetLicServerIP(strServerIP);
+                wrapperObj.SetLicServerIP(g_strOldServerIP);
                 wrapperObj.SendWPFUIMessage((int)MsgType.Soft_NetWorkAuth);
                 ButtonActivate.Visibility = Visibility.Hidden;
                 ButtonDone.Visibility = Visibility.Visible;
@@ -596,7 +595,6 @@ namespace ZwActivation
 
 				case MsgType.PageToWpf_RegKeyRegCode:
 					{
-						string strRet = wParam.ToString();
 						string strRegCode = lParam.ToString();
 						wrapperObj.SetRegKeyRegCode(strRegCode);
 						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_RegKeyRegCode);
@@ -1019,10 +1017,9 @@ namespace ZwActivation
         {
 			if (string.IsNullOrEmpty(strFeatName) || string.IsNullOrEmpty(strFeatDispName)) return;
 
-			int nPos = -1;
 			// The first "20" and the three characters after it are removed, four in all. "Pro 2024
 			// Net" becomes "Pro  Net". The length check keeps Remove inside the string.
-			nPos = strFeatDispName.IndexOf("20");
+			int nPos = strFeatDispName.IndexOf("20");
 			if (nPos != -1 && strFeatDispName.Length >= nPos + 4)
 			{
 				strFeatDispName = strFeatDispName.Remove(nPos, 4);

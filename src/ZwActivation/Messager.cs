@@ -109,10 +109,9 @@ namespace ZwActivation
 
         private void ResetWindow(string strMessage)
         {
-            int nLenght = strMessage.Length;
             // Texts of 150 characters or more get a 420x300 window instead of 360x200; ResizeMode
             // is NoResize, so this is the final size.
-            if (nLenght >= 150)
+            if (strMessage.Length >= 150)
             {
                 Width = 420;
                 Height = 300;

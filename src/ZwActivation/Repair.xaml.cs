@@ -126,8 +126,7 @@ namespace ZwActivation
 
             }
 
-            string str_title = string.Format(ZwActivation.Properties.ZwAuthResources.ID_Repair_Title, ZwActivationResource.ProgramVersionSring);
-            WindowTitle = str_title;
+            WindowTitle = string.Format(ZwActivation.Properties.ZwAuthResources.ID_Repair_Title, ZwActivationResource.ProgramVersionSring);
             
             // An OEM title overrides the default title only when it is non-empty; any failure
             // keeps the default.
@@ -195,9 +194,8 @@ namespace ZwActivation
             // sixth box, only the first five boxes matter in practice.
             if (no7.Text.Length == 4 && no8.Text.Length == 4 && no9.Text.Length == 4 && no10.Text.Length == 4 && no11.Text.Length == 4 && no12.Text.Length == 4 )           
             {
-                string strFulfillmentID = g_strFulfillmentID;
                 //生成修改请求文件XML
-                m_MsgCenter.SendMessage(null, null, MsgType.ID_Create_RepairRequest, strFulfillmentID, null);
+                m_MsgCenter.SendMessage(null, null, MsgType.ID_Create_RepairRequest, g_strFulfillmentID, null);
             }
             else
             {
@@ -379,8 +377,7 @@ namespace ZwActivation
             }
             else
             {
-                string strFulfillmentID = g_strFulfillmentID;
-                m_MsgCenter.SendMessage(null, null, MsgType.ID_Create_RepairRequest, strFulfillmentID, null);
+                m_MsgCenter.SendMessage(null, null, MsgType.ID_Create_RepairRequest, g_strFulfillmentID, null);
             }
         }
         #endregion
@@ -430,8 +427,7 @@ namespace ZwActivation
             switch (nId) 
             {
                 case MsgType.ID_Repair_Result:
-                    string strResult = wParam.ToString();
-                    g_strResult = strResult;
+                    g_strResult = wParam.ToString();
                     // Throws if lParam is null or not an integer; only 1 counts as success.
                     int nResult = int.Parse(lParam.ToString());
                     if (nResult == 1)

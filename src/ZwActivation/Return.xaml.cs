@@ -67,8 +67,6 @@ namespace ZwActivation
             m_MsgCenter.SendMessage(null, null, MsgType.IDLM_STARTGETNUMBERS, this, null);
              
             string strEntitlementID = g_strEntitlementID;
-            string licServerIp = g_strLicServerIP;
-            string licServerPort = g_strLicServerPort;
             // The offsets 0, 5, 10, 15 and 20 assume four-character groups joined by single
             // separators. An ID shorter than 24 characters, such as "AAAA-BBBB-CCCC-DDDD-EEE",
             // makes Substring throw here in the constructor.
@@ -99,8 +97,8 @@ namespace ZwActivation
             no18.Text = "****";
             }
 
-            tb_server_borrow.Text = licServerIp;
-            tb_port.Text = licServerPort;
+            tb_server_borrow.Text = g_strLicServerIP;
+            tb_port.Text = g_strLicServerPort;
 
             // The server and port boxes become editable only when both came back empty. If either
             // one was supplied, both stay read-only as set in the XAML.
@@ -178,7 +176,6 @@ namespace ZwActivation
                 {
                     this.WindowTitle = strResult;
                 }
-                strResult = String.Empty;
                 
                 // Confirm website
 
@@ -189,16 +186,12 @@ namespace ZwActivation
                     ZwLicCenter.Inlines.Add(strResult);
                 }
 
-                strResult = String.Empty;
                 strResult = cr.GetOEMString(Convert.ToInt32(ZwCustomRes.ZwOemRes.IDS_ZWCAD_OEM_COMPANYSTRING_EVNOTEC).ToString());
                 if (!String.IsNullOrEmpty(strResult))
                 {
                     // The XAML tooltip contains the placeholder EVNOTEC, which is replaced with
                     // the OEM company string.
-                    string strTip = ZwLicCenter.ToolTip.ToString();
-                    string strNewTip = strTip;
-                    strNewTip = strTip.Replace("EVNOTEC", strResult);
-                    ZwLicCenter.ToolTip = strNewTip;
+                    ZwLicCenter.ToolTip = ZwLicCenter.ToolTip.ToString().Replace("EVNOTEC", strResult);
                 }
             }
             catch (System.Exception )
@@ -462,9 +455,7 @@ namespace ZwActivation
             // IDP_REQUESTCODEFILE_RELATE.
             if (no7.Text.Length == 4 && no8.Text.Length == 4 && no9.Text.Length == 4 && no10.Text.Length == 4 && no11.Text.Length == 4 && no12.Text.Length == 4)
             {
-            string strFulfillmentID = no7.Text + "-" + no8.Text + "-" + no9.Text + "-" + no10.Text + "-" + no11.Text + "-" + no12.Text;
-                string strFulfillmentClone = g_strFulfillmentID;
-                m_MsgCenter.SendMessage(null, null, MsgType.IDLM_SAVEREQUEST, strFulfillmentClone, null);
+                m_MsgCenter.SendMessage(null, null, MsgType.IDLM_SAVEREQUEST, g_strFulfillmentID, null);
             }
         }
 
@@ -520,10 +511,9 @@ namespace ZwActivation
                 // thread until the server answers.
                 TbProgress.Visibility = System.Windows.Visibility.Visible;
                 System.Windows.Forms.Application.DoEvents();
-            string strFulfillmentCLone = g_strFulfillmentID;
                 // The result comes back as IDP_SERVICERETURNCODERESULT, which hides the progress
                 // text again.
-                m_MsgCenter.SendMessage(null, null, MsgType.IDLM_RETURNFROMSERVER, strFulfillmentCLone, null);
+                m_MsgCenter.SendMessage(null, null, MsgType.IDLM_RETURNFROMSERVER, g_strFulfillmentID, null);
             }
 
         }
@@ -575,7 +565,6 @@ namespace ZwActivation
 
             if (bDoWork)
             {
-                string strFulfillmentCLone = g_strFulfillmentID;
                 string strResponseFile = tb_response.Text.Trim();
                 // Only the response file path is sent. The outcome arrives through OnMessage.
                 m_MsgCenter.SendMessage(null, null, MsgType.IDLM_READRESPONSE, strResponseFile, null);
@@ -714,8 +703,7 @@ namespace ZwActivation
                 // anything else happens.
                 case MsgType.IDP_SERVICERETURNCODERESULT:
                     TbProgress.Visibility = System.Windows.Visibility.Hidden;
-                    string strResult = wParam.ToString();
-                    g_strResult = strResult;
+                    g_strResult = wParam.ToString();
                     int nReturned = int.Parse(lParam.ToString());
                     if (nReturned == 1)
                     {
