@@ -13,7 +13,7 @@ using System.Windows.Interop;
 namespace ZwActivation
 {
     /// <summary>
-    /// ZwNavigationFrame.xaml 的交互逻辑
+    /// ActivationNavigationFrame.xaml 的交互逻辑
     /// </summary>
     public partial class ActivationNavigationFrame : NavigationWindow, IZwWpfMsg
     {

@@ -28,18 +28,18 @@ namespace ZwActivation
                 ZwCustomRes custRes = new ZwCustomRes();
                 // The custom string is looked up by the resource ID's integer value, passed as a
                 // decimal string.
-                string tempString = custRes.GetOEMString(Convert.ToInt32(ZwCustomRes.ZwOemRes.IDS_ZWCAD_OEM_AUTHDIALOG_SUCCESS_THANKS).ToString());
+                string strThanks = custRes.GetOEMString(Convert.ToInt32(ZwCustomRes.ZwOemRes.IDS_ZWCAD_OEM_AUTHDIALOG_SUCCESS_THANKS).ToString());
                 // A null or empty result keeps the thank-you text set in the XAML.
-                if (!string.IsNullOrEmpty(tempString))//感谢信
+                if (!string.IsNullOrEmpty(strThanks))//感谢信
                 {
-                    ID_Activate_run_thanks.Text = tempString;
+                    ID_Activate_run_thanks.Text = strThanks;
                 }
-                string tempString1 = custRes.GetOEMString(Convert.ToInt32(ZwCustomRes.ZwOemRes.IDS_ZWCAD_OEM_AUTHDIALOG_SUCCESS_NOTICE).ToString());
+                string strNotice = custRes.GetOEMString(Convert.ToInt32(ZwCustomRes.ZwOemRes.IDS_ZWCAD_OEM_AUTHDIALOG_SUCCESS_NOTICE).ToString());
                 // Same rule for the notice: without a custom string, the notice run keeps the text
                 // the XAML gives it.
-                if (!string.IsNullOrEmpty(tempString1))
+                if (!string.IsNullOrEmpty(strNotice))
                 {
-                    tb_noticecontent.Text = tempString1;
+                    tb_noticecontent.Text = strNotice;
                 }
             }
             catch { }

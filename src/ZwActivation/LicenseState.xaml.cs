@@ -34,7 +34,7 @@ namespace ZwActivation
 
         //软件授权使用数据
         string g_strProductEdition = "";
-        string g_strLisenceTo = "";
+        string g_strLicenseTo = "";
 
 
 		private int g_nExitCode = 0;		//授权键返回到 WPF 的返回值。
@@ -508,8 +508,8 @@ namespace ZwActivation
 
                 case MsgType.PageToWpf_EnquireProductVersion:
 					{
-						object objActivatePage = wParam;
-						m_MsgCenter.SendMessage(null, objActivatePage, MsgType.WpfToPage_ProductVersion, g_strFid, g_strEntitlemtID);
+						object objPage = wParam;
+						m_MsgCenter.SendMessage(null, objPage, MsgType.WpfToPage_ProductVersion, g_strFid, g_strEntitlemtID);
 					}
 					break;
 
@@ -522,7 +522,7 @@ namespace ZwActivation
 
                 case MsgType.PageToWpf_EnquireNettyPath:
 					{
-						object objActivatePage = wParam;
+						object objPage = wParam;
 						// The native side is asked to reload the server only when none is cached.
 						// The reply then still sends whatever g_strLicServerIP holds at that
 						// moment.
@@ -530,15 +530,15 @@ namespace ZwActivation
 						{
 							wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_EnquireNettyPath);
 						}
-						m_MsgCenter.SendMessage(null, objActivatePage, MsgType.WpfToPage_NettyPath, g_strLicServerIP, g_strLicServerPort);
+						m_MsgCenter.SendMessage(null, objPage, MsgType.WpfToPage_NettyPath, g_strLicServerIP, g_strLicServerPort);
 					}
 					break;
                     
                 case MsgType.PageToWpf_EnquireNetPort:
 					{
-						object objActivatePage = wParam;
-						g_oRepairPageObj = objActivatePage;	// 只有修复页面在构造时发出此请求
-						m_MsgCenter.SendMessage(null, objActivatePage, MsgType.WpfToPage_NetPort, g_nFulfillmtType, g_nFlag);
+						object objRepairPage = wParam;
+						g_oRepairPageObj = objRepairPage;	// 只有修复页面在构造时发出此请求
+						m_MsgCenter.SendMessage(null, objRepairPage, MsgType.WpfToPage_NetPort, g_nFulfillmtType, g_nFlag);
 					}
 					break;
 
@@ -751,14 +751,14 @@ namespace ZwActivation
 
                 case MsgType.PageToWpf_LicserverAndPort:
 					{
-						string strFeaturerServerIP = wParam.ToString();
-						string strFeaturerServerPort = lParam.ToString();
+						string strFeatureServerIP = wParam.ToString();
+						string strFeatureServerPort = lParam.ToString();
 
                         // The dongle server box is filled as "port@ip", the same form that
                         // Chb_IsNetWorkDongle_Click splits.
-                        TextBox_SeverIPDongle.Text = strFeaturerServerPort + "@" + strFeaturerServerIP;
-						wrapperObj.SetNetLockLicServerIP(strFeaturerServerIP);
-						wrapperObj.SetNetLockLicServerPort(strFeaturerServerPort);
+                        TextBox_SeverIPDongle.Text = strFeatureServerPort + "@" + strFeatureServerIP;
+						wrapperObj.SetNetLockLicServerIP(strFeatureServerIP);
+						wrapperObj.SetNetLockLicServerPort(strFeatureServerPort);
 						wrapperObj.SendWPFUIMessage((int)MsgType.PageToWpf_LicserverAndPort);
 
 						NetworkDongleBorder.Visibility = Visibility.Visible;
@@ -858,7 +858,7 @@ namespace ZwActivation
 
 			tb_ExpireValue.Text = g_strExpiration;
 			tb_ActivateValue.Text = strLicenceCode;
-			tb_LicenseToValue.Text = g_strLisenceTo;
+			tb_LicenseToValue.Text = g_strLicenseTo;
 
 			//激活类型
 			ResetGridDisplay(VisibleObject.Single);
@@ -1010,7 +1010,7 @@ namespace ZwActivation
 
         public void SetLicenseTo(string strLicenseTo)
         {
-            g_strLisenceTo = strLicenseTo;
+            g_strLicenseTo = strLicenseTo;
         }
 
         public void SetSvrFeatureInfo(string strFeatName, string strFeatDispName)
@@ -1084,7 +1084,7 @@ namespace ZwActivation
 				ResetGridDisplay(VisibleObject.Dongle);
 				// The licensee name is taken only from user info longer than 10 characters. The
 				// text before the first splitter is used, "**" when the info ends with "**" and
-				// "-" otherwise. If no splitter is found, the previous g_strLisenceTo is kept.
+				// "-" otherwise. If no splitter is found, the previous g_strLicenseTo is kept.
 				if (strUserInfo.Length > 10)
 				{
 					//ZWCAD Product "-" and ODA "**" has different user info splitter
@@ -1098,16 +1098,16 @@ namespace ZwActivation
 						strSplit = "-";
 					}
 
-					int strLen = strUserInfo.IndexOf(strSplit);
-					if (strLen != -1)
+					int nSplitPos = strUserInfo.IndexOf(strSplit);
+					if (nSplitPos != -1)
 					{
-						g_strLisenceTo = strUserInfo.Substring(0, strLen);
+						g_strLicenseTo = strUserInfo.Substring(0, nSplitPos);
 					}
 				}
 				tb_DongleActivateValue.Text = g_strDongleLicenseCode;
 				tb_DongleProVerValue.Text = g_strProductEdition;
 				tb_DongleProductValue.Text = g_strDongleProdCode;
-				tb_DongleLicenseToValue.Text = g_strLisenceTo;
+				tb_DongleLicenseToValue.Text = g_strLicenseTo;
 				ButtonActivate.Visibility = Visibility.Hidden;
 				ButtonReturn.Visibility = Visibility.Hidden;
 				ButtonDone.Visibility = Visibility.Visible;

@@ -49,7 +49,7 @@ namespace ZwActivation
         /// Drives which repair grid is shown; zero until ID_Get_ExpireType_Done arrives, which
         /// selects the offline grid.
         /// </summary>
-        private int g_strFulFillType = 0;
+        private int g_nFulFillType = 0;
 
         #region 构造函数
         public Repair()
@@ -458,8 +458,8 @@ namespace ZwActivation
                     string strReqFileName = wParam.ToString();
                     // The file name is stored even when the result is not 1, but g_bGeneratedFile
                     // is only ever set true, never reset.
-                    int bResult = int.Parse(lParam.ToString());
-                    if (bResult == 1)
+                    int nSaved = int.Parse(lParam.ToString());
+                    if (nSaved == 1)
                     {
                         g_bGeneratedFile = true;
                     }
@@ -475,7 +475,7 @@ namespace ZwActivation
                     // Server fields are filled and locked only when the fulfillment type is
                     // already 4. If the type message arrives later, the boxes stay editable and
                     // empty.
-                    if (g_strFulFillType == 4)
+                    if (g_nFulFillType == 4)
                     {
                         if (!string.IsNullOrEmpty(g_strLicServerIP))
                         {
@@ -499,8 +499,8 @@ namespace ZwActivation
                     break;
                 case MsgType.ID_Get_ExpireType_Done:
                     // Throws if wParam is null or not convertible to an integer.
-                    g_strFulFillType = Convert.ToInt32(wParam);
-                    ResetDisplay(g_strFulFillType);
+                    g_nFulFillType = Convert.ToInt32(wParam);
+                    ResetDisplay(g_nFulFillType);
                     break;
             }
         }
