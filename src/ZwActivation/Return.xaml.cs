@@ -341,13 +341,6 @@ namespace ZwActivation
                     da.To = 0;
                     GridShortCode.BeginAnimation(Grid.HeightProperty, da);
                 }
-                // Repeats the short-code collapse check above. Both run against the same Height
-                // value.
-                if (GridShortCode.Height == 210)
-                {
-                    da.To = 0;
-                    GridShortCode.BeginAnimation(Grid.HeightProperty, da);
-                }
                 SoftReturnMethod = 2;
                 da.To = 210;
                 GridOff.BeginAnimation(Grid.HeightProperty, da);
