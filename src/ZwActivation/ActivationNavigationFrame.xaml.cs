@@ -73,11 +73,11 @@ namespace ZwActivation
                 //获得主屏幕的宽度  
                 double screenWidth = SystemParameters.PrimaryScreenWidth;
 
-                // 600 matches the fixed Width and Height in the XAML. The primary screen's size is
+                // Width and Height are the fixed 600 from the XAML. The primary screen's size is
                 // taken in the same device-independent units as Top and Left, so at 100 percent a
                 // 1920x1080 screen gives Top 240 and Left 660, and at 150 percent Top 60 and Left 340.
-                this.Top = (screenHeight - 600) / 2;
-                this.Left = (screenWidth - 600) / 2;
+                this.Top = (screenHeight - this.Height) / 2;
+                this.Left = (screenWidth - this.Width) / 2;
 
         }
 
